@@ -8,6 +8,7 @@ using System.IO;
 using Newtonsoft.Json;
 using System.Diagnostics;
 using System.Net;
+using System.Text;
 
 namespace SzyfrowanieTXT
 {
@@ -103,9 +104,7 @@ namespace SzyfrowanieTXT
                     hashedText = szyfrWspak(plainText);
                     break;
                 case 2:
-                    hashedText = "szyfrSHA256(plainText);";
-                    MessageBox.Show("Proszę o cierpliwość, ta funkcja zostanie dodana niebawem :)", "Prośba", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-
+                    hashedText = szyfrSHA256(plainText);
                     break;
                 case 3:
                     using (Aes myaes = Aes.Create())
@@ -137,9 +136,13 @@ namespace SzyfrowanieTXT
             return new String(chars);
         }
 
-        private void szyfrSHA256(string plainText)
+        private string szyfrSHA256(string plainText)
         {
-
+            using (SHA256 mysha = SHA256.Create())
+            {
+                byte[] hash = mysha.ComputeHash(Encoding.UTF8.GetBytes(plainText));
+                return BitConverter.ToString(hash).Replace("-", "").ToLower();
+            }
         }
         static byte[] szyfrAES(string plainText,byte[] klucz, byte[] iv)
         {
