@@ -34,7 +34,7 @@ namespace SzyfrowanieTXT
                     {
                         Process.Start(@"F:\C#\SzyfrowanieTXT\Updater\bin\Release\Updater.exe");
                         zamknGuzik = 1;
-                        Close();
+                        Environment.Exit(0);
                     }            
                 }
             }
@@ -84,7 +84,7 @@ namespace SzyfrowanieTXT
         }
         private void cmbBoxSzyfrMetoda_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (nrRodzajSzyfru != 0)
+            if (IsLoaded)
             {
                 plainText = szyfr.Text;
                 nrRodzajSzyfru = cmbBoxSzyfrMetoda.SelectedIndex;

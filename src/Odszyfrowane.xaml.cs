@@ -36,7 +36,7 @@ namespace SzyfrowanieTXT
 
 
 
-            if (nrRodzajSzyfru != 0)
+            if (IsLoaded)
             {
                 plainText = zaszyfrOd.Text;
                 nrRodzajSzyfru = cmbBoxOdszyfrMetoda.SelectedIndex;
@@ -85,24 +85,31 @@ namespace SzyfrowanieTXT
 
                     break;
                 case 3:
-                    using (Aes myaes = Aes.Create())
+                    try
                     {
-
-                        var kluczAESbytes = Convert.FromBase64String(kluczAes.Text);
-                        var klucziv = Convert.FromBase64String(kluczIV.Text);
-
-                        if (kluczIV.Text == "" && kluczAes.Text == "")
+                        using (Aes myaes = Aes.Create())
                         {
-                            zaszyfrOd.IsReadOnly = true;
 
-                            break;
+                            var kluczAESbytes = Convert.FromBase64String(kluczAes.Text);
+                            var klucziv = Convert.FromBase64String(kluczIV.Text);
+
+                            if (kluczIV.Text == "" || kluczAes.Text == "")
+                            {
+                                zaszyfrOd.IsReadOnly = true;
+
+                                break;
+                            }
+                            else zaszyfrOd.IsReadOnly = false;
+
+                            var plainTextEncrypted = Convert.FromBase64String(zaszyfrOd.Text);
+
+                            
+                                 hashedText = szyfrAES(plainTextEncrypted, kluczAESbytes, klucziv);
                         }
-                        else zaszyfrOd.IsReadOnly = false;
-
-                        var plainTextEncrypted = Convert.FromBase64String(zaszyfrOd.Text);
-
-                        
-                             hashedText = szyfrAES(plainTextEncrypted, kluczAESbytes, klucziv);
+                    }
+                    catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+                    {
+                        hashedText = string.Empty;
                     }
                     break;
                 case 4:
@@ -190,16 +197,29 @@ namespace SzyfrowanieTXT
                     fileContent = reader.ReadToEnd();
                 }
 
-            DaneZPliku jsondata = JsonConvert.DeserializeObject<DaneZPliku>(fileContent);
+            DaneZPliku jsondata;
+            try
+            {
+                jsondata = JsonConvert.DeserializeObject<DaneZPliku>(fileContent);
+            }
+            catch (JsonException)
+            {
+                jsondata = null;
+            }
+            if (jsondata == null)
+            {
+                MessageBox.Show("Nieprawidłowy format pliku! Plik nie został wczytany.", "Błąd", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
 
             cmbBoxOdszyfrMetoda.SelectedIndex = DaneZPliku.PlikRodzajSzyfru = jsondata.PlikRodzajSzyfru;
 
             if (DaneZPliku.PlikRodzajSzyfru == 3)
             {
-                DaneZPliku.PlikHashedTextAES = zaszyfrOd.Text = jsondata.PlikHashedTextAES;
-                    plainText = zaszyfrOd.Text;
                 DaneZPliku.PlikKluczAES = kluczAes.Text = jsondata.PlikKluczAES;
                 DaneZPliku.PlikKluczIV = kluczIV.Text = jsondata.PlikKluczIV;
+                DaneZPliku.PlikHashedTextAES = zaszyfrOd.Text = jsondata.PlikHashedTextAES;
+                    plainText = zaszyfrOd.Text;
             }
             else DaneZPliku.PlikHashedText = zaszyfrOd.Text = jsondata.PlikHashedText;
             plainText = zaszyfrOd.Text;
