@@ -216,7 +216,7 @@ namespace SzyfrowanieTXT
             MessageBox.Show("Witaj w programie szyfrującym Jana Kowalskiego!", "Wiadomość powitalna", MessageBoxButton.OK, MessageBoxImage.Asterisk);
         }
 
-        private void Window_Closing(object sender, EventArgs e)
+        private void Window_Closed(object sender, EventArgs e)
         {
             if (zamknGuzik != 1)
             {

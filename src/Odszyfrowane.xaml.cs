@@ -158,9 +158,9 @@ namespace SzyfrowanieTXT
                     {
                         using (var csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
 
-                        using (var srEncrypt = new StreamReader(csDecrypt))
+                        using (var srDecrypt = new StreamReader(csDecrypt))
                         {
-                            plainText = srEncrypt.ReadToEnd();
+                            plainText = srDecrypt.ReadToEnd();
                         }
                     }
 
@@ -232,7 +232,7 @@ namespace SzyfrowanieTXT
                 MessageBox.Show("Nie wybrano pliku!", "Błąd", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
-        private void Window_Closing(object sender, EventArgs e) 
+        private void Window_Closed(object sender, EventArgs e) 
         {
             if (zamknGuzik != 1)
             {
