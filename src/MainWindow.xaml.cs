@@ -200,7 +200,7 @@ namespace SzyfrowanieTXT
                 
             json = JsonConvert.SerializeObject(dane, Newtonsoft.Json.Formatting.Indented);
 
-            File.WriteAllText($@"{saveLocation}", json);
+            File.WriteAllText(saveLocation, json);
 
             }
             else

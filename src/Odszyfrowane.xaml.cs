@@ -219,7 +219,6 @@ namespace SzyfrowanieTXT
                 DaneZPliku.PlikKluczAES = kluczAes.Text = jsondata.PlikKluczAES;
                 DaneZPliku.PlikKluczIV = kluczIV.Text = jsondata.PlikKluczIV;
                 DaneZPliku.PlikHashedTextAES = zaszyfrOd.Text = jsondata.PlikHashedTextAES;
-                    plainText = zaszyfrOd.Text;
             }
             else DaneZPliku.PlikHashedText = zaszyfrOd.Text = jsondata.PlikHashedText;
             plainText = zaszyfrOd.Text;
